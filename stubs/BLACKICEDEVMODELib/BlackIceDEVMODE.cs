@@ -20,11 +20,15 @@ namespace BLACKICEDEVMODELib
         public int LoadBlackIceDEVMODE(string strPrinterName)
         {
             if (!File.Exists(PrinterFile(strPrinterName)))
+            {
                 return 0;
+            }
 
             Dictionary<string, string> oPrinter = new Dictionary<string, string>();
             foreach (string strLine in File.ReadAllLines(PrinterFile(strPrinterName)).Where(l => l.Contains('=')))
+            {
                 oPrinter[strLine.Substring(0, strLine.IndexOf('='))] = strLine.Substring(strLine.IndexOf('=') + 1);
+            }
 
             oSettings[++lLastHandle] = oPrinter;
             return lLastHandle;
@@ -33,7 +37,9 @@ namespace BLACKICEDEVMODELib
         bool SetSetting(int lHandle, string strName, object oValue)
         {
             if (!oSettings.ContainsKey(lHandle))
+            {
                 return false;
+            }
 
             oSettings[lHandle][strName] = oValue.ToString();
             return true;
@@ -57,7 +63,9 @@ namespace BLACKICEDEVMODELib
         public bool SaveBlackIceDEVMODE(string strPrinterName, int lHandle)
         {
             if (!oSettings.ContainsKey(lHandle) || !File.Exists(PrinterFile(strPrinterName)))
+            {
                 return false;
+            }
 
             File.WriteAllLines(PrinterFile(strPrinterName), oSettings[lHandle].Select(s => s.Key + "=" + s.Value));
             return true;
